@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using System.Diagnostics;
 
 using FenneFen.NET.DataTypes;
-using Global;
+using FenneFen.NET.Global;
 using FenneFen.NET;
 using FenneFen.NET.HelperClasses.DataHelper;
 

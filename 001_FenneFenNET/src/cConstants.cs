@@ -108,6 +108,16 @@ namespace FenneFen.NET
 			public static readonly string Overtime					= "ÜberStd";
 		}
 
+		/// <summary>
+		/// Hotel codes as btnSave_Click stores them in the Hotel column.
+		/// </summary>
+		public enum HotelPayment
+		{
+			payNo				= 0,
+			payHotelBreakfast	= 1,
+			payHotel			= 2
+		}
+
 		public struct Common
 		{
 			/// <summary>
