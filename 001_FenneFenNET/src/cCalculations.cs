@@ -282,9 +282,9 @@ namespace FenneFen.NET
 				
 				double dblRemainingOvertime = Math.Round(dblOvertime - dblTakenOvertime,2);
 
-				// Stores the result under the year selected in the main module, not under the year
-				// passed in; the return value of the insert is ignored.
-				bool bTemp = mainModule.m_oDB.InsertOvertimePerYear(Convert.ToInt32(mainModule.m_dtActSelectedYear.ToString("yyyy")), dblRemainingOvertime);
+				// Stores the result under the year it was computed for; the return value of the
+				// insert is ignored.
+				bool bTemp = mainModule.m_oDB.InsertOvertimePerYear(Convert.ToInt32(dtYear.ToString("yyyy")), dblRemainingOvertime);
 
 				return dblRemainingOvertime;
 			}

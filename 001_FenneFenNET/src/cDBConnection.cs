@@ -536,10 +536,17 @@ namespace FenneFen.NET
 				//Set up a SQL query
 				string strSQL				= "";
 
-				// GetVacationOfYear returns 0 when no row exists (a null scalar converts to 0) and
-				// -1 on error. Either case leads to an INSERT here; a positive value leads to an
-				// UPDATE.
-				if (GetVacationOfYear (dtYear, iEmployeeNumber)<=0)
+				// A row is inserted only when none exists for this year and employee; otherwise
+				// it is updated, also when it holds 0 days.
+				m_oCommand.CommandText		= "SELECT COUNT(*) FROM Vacation WHERE [Year]=? AND EmployeeID=?";
+				m_oCommand.Parameters.AddWithValue ("@Year", dtYear.Year);
+				m_oCommand.Parameters.AddWithValue ("@EmployeeID", iEmployeeNumber);
+				m_oConnection.Open			();
+				bool bRowExists				= Convert.ToInt32 (m_oCommand.ExecuteScalar())>0;
+				m_oConnection.Close			();
+				m_oCommand.Parameters.Clear	();
+
+				if (!bRowExists)
 				{
 					// insert vacation and year
 					strSQL						= "INSERT INTO Vacation ([Year], [Days], [EmployeeID]) ";
@@ -1415,7 +1422,7 @@ namespace FenneFen.NET
 
 
 		/// <summary>
-		/// Saves nothing; always reports success.
+		/// Saves a taken overtime to db; hands on to the overload that writes the row.
 		/// </summary>
 		/// <param name="Overtime Date" OvertimeDate>dtDate</param>
 		/// <param name="Hours" Hours>dHours</param>
@@ -1424,8 +1431,7 @@ namespace FenneFen.NET
 		{
 			try 
 			{
-				// Nothing is written, and success is always reported.
-				return true;
+				return InsertTakenOvertime (dtDate, sDescription, dHours);
 			}
 			catch (Exception ex)
 			{

@@ -870,6 +870,7 @@ namespace FenneFen.NET
 			this.lstOverview.TabIndex = 15;
 			this.lstOverview.View = System.Windows.Forms.View.Details;
 			this.lstOverview.SelectedIndexChanged += new System.EventHandler(this.lstOverview_SelectedIndexChanged);
+			this.lstOverview.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lstOverview_MouseMove);
 			// 
 			// contextOverview
 			// 
@@ -1556,6 +1557,7 @@ namespace FenneFen.NET
 				Entry.ProjectID = mainModule.m_oDB.GetProjectID(selItem.SubItems[5].Text.ToString());
 				Entry.WorkTypeID = mainModule.m_oDB.GetWorkTypeID(selItem.SubItems[7].Text);
 				Entry.EntryID = Convert.ToInt32(selItem.Text);
+				Entry.Hours = cCalculations.CalcWorkHours(Entry.WorkBegin, Entry.WorkEnd, Entry.Break);
 
 				// Passes true to UpdateEntry, unlike the form save path, which passes false.
 				bool sucEdit = mainModule.m_oDB.UpdateEntry(Entry, true);
@@ -2052,10 +2054,7 @@ namespace FenneFen.NET
 			{
 				if (this.lstOverview.SelectedItems.Count == 1)
 				{
-					// Sets edit mode before the vacation check, so for a vacation entry the flag
-					// stays set after the message.
 					if (m_bUpdateEntry) ClearForm();
-					m_bUpdateEntry = true;
 					ListViewItem selItem = this.lstOverview.SelectedItems[0];
 					if (selItem != null)
 					{
@@ -2068,6 +2067,7 @@ namespace FenneFen.NET
 								"Editieren nicht möglich!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 							return;
 						}
+						m_bUpdateEntry = true;
 						this.grpDetails.Text += " - EditModus"; 
 						this.grpActions.Text += " - EditModus";
 						this.grpWorktime.Text += " - EditModus";
@@ -2203,17 +2203,8 @@ namespace FenneFen.NET
 			oEntry.Break = "00:00";
 			oEntry.Date = dtCalendar.SelectionStart.AddDays(1);
 			oEntry.Hours = cCalculations.CalcWorkHours(oEntry.WorkBegin, oEntry.WorkEnd, oEntry.Break); 
-			// In update mode part 2 is written to the same EntryID as part 1, with Date moved to
-			// the next day.
-			if (m_bUpdateEntry)
-			{
-				oEntry.EntryID = Convert.ToInt32(this.lstOverview.SelectedItems[0].Text);
-				nSuccess = mainModule.m_oDB.UpdateEntry(oEntry, false);
-			}
-			else
-			{
-				nSuccess = mainModule.m_oDB.InsertEntry(oEntry);
-			}
+			// Part 2 is always a new entry on the next day, also in update mode.
+			nSuccess = mainModule.m_oDB.InsertEntry(oEntry);
 		}
 
 		private void lstOverview_SelectedIndexChanged(object sender, System.EventArgs e)

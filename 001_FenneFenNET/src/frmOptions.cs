@@ -1571,8 +1571,13 @@ namespace FenneFen.NET
 				string p2 = t2.Text.ToString();
 				bool bIsUsed = false;
 
-				// bIsUsed is never set above, so this branch is never taken here and every project
-				// name is inserted, including duplicates.
+				// check if this project is already in the list, ignoring case as for work types
+				foreach (ListViewItem lvi in this.lstProjects.Items)
+				{
+					if (lvi.Text.ToUpper() == p1.ToUpper())
+						bIsUsed = true;
+				}
+
 				if(bIsUsed == true) 
 				{
 					//remove textbox and inform user

@@ -580,7 +580,7 @@ namespace cAppConfigEditor
 			{
 				if (xmlNode.Attributes["type"].Value.ToString().ToLower() == strType.ToLower())
 				{
-                    xmlNode.RemoveChild(xmlNode);
+                    xmlNode.ParentNode.RemoveChild(xmlNode);
 				}
             }
             // The flag is set even when nothing matched.
