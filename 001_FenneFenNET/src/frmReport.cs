@@ -731,8 +731,8 @@ namespace FenneFen.NET
 			if(tblTemp.Columns.Contains(cConstants.ColsLocalized.WorkUnits))
 				tblTemp.Columns.Remove(cConstants.ColsLocalized.WorkUnits);
 
-			// use two rows and 13 columns
-			arHeaderList = new object[2,13];
+			// use two rows and one column per table column
+			arHeaderList = new object[2,tblTemp.Columns.Count];
 
 			// save header texts and preferences for alignment/column width in arHeaderList
 			int i;

@@ -196,13 +196,13 @@ namespace FenneFen.NET.Forms
 			myPane = new ZedGraph.GraphPane();
 
 			//-Einstellung: Arbeitsstunden / Woche
-			myPane.Title = "Arbeitsstunden-Verlauf\n(h/Woche)";
+			myPane.Title.Text = "Arbeitsstunden-Verlauf\n(h/Woche)";
 
-			myPane.YAxis.Title = "Arbeitsstunden";
-			myPane.XAxis.Title = "Kalenderwoche";
+			myPane.YAxis.Title.Text = "Arbeitsstunden";
+			myPane.XAxis.Title.Text = "Kalenderwoche";
 
 			//- Rechteck der Grafik
-			myPane.PaneRect = new Rectangle(10, 10, 600, 400);
+			myPane.Rect = new Rectangle(10, 10, 600, 400);
 
 			//- Wochen + Arbeitsstunden eintragen
 			double X, Y, Z;
@@ -232,26 +232,26 @@ namespace FenneFen.NET.Forms
 
 			//- Rest al Randformat
 			myPane.AxisChange( this.CreateGraphics() );
-			myPane.FontSpec.FontColor = Color.Blue;
+			myPane.Title.FontSpec.FontColor = Color.Blue;
 
-			myPane.XAxis.IsShowGrid = true;
-			myPane.YAxis.IsShowGrid = true;
-			myPane.XAxis.GridColor = Color.LightGray;
-			myPane.YAxis.GridColor = Color.LightGray;
+			myPane.XAxis.MajorGrid.IsVisible = true;
+			myPane.YAxis.MajorGrid.IsVisible = true;
+			myPane.XAxis.MajorGrid.Color = Color.LightGray;
+			myPane.YAxis.MajorGrid.Color = Color.LightGray;
 
 			//- X-Achse: Min = 0 + Max = 53 + Step = 5
-			myPane.XAxis.MaxAuto = false;
+			myPane.XAxis.Scale.MaxAuto = false;
 			// Bars sit at 0 to 51, so a maximum of 53 leaves a margin after the last week.
-			myPane.XAxis.Max = 53;
-			myPane.XAxis.Min = 0;
-			myPane.XAxis.MinorStepAuto = false;
-			myPane.XAxis.MinorStep = 1;
-			myPane.XAxis.StepAuto = false;
-			myPane.XAxis.Step = 5;
+			myPane.XAxis.Scale.Max = 53;
+			myPane.XAxis.Scale.Min = 0;
+			myPane.XAxis.Scale.MinorStepAuto = false;
+			myPane.XAxis.Scale.MinorStep = 1;
+			myPane.XAxis.Scale.MajorStepAuto = false;
+			myPane.XAxis.Scale.MajorStep = 5;
 
 			myPane.Legend.Position = ZedGraph.LegendPos.InsideTopLeft;
 
-			myPane.AxisFill = new Fill(Color.White, Color.FromArgb(255, 255, 210), -45);
+			myPane.Chart.Fill = new Fill(Color.White, Color.FromArgb(255, 255, 210), -45);
 		}
 		
 		//=============================================================================
@@ -262,14 +262,14 @@ namespace FenneFen.NET.Forms
 				myPane = new GraphPane();
 			
 				//---
-				myPane.Title = "Verhältnis Arbeitsstunden / Überstunden";
-				myPane.FontSpec.Size = 20f;
-				myPane.FontSpec.Family = "Arial";
-				myPane.IsShowTitle = true;
+				myPane.Title.Text = "Verhältnis Arbeitsstunden / Überstunden";
+				myPane.Title.FontSpec.Size = 20f;
+				myPane.Title.FontSpec.Family = "Arial";
+				myPane.Title.IsVisible = true;
 
-                myPane.PaneFill = new Fill(Color.White, Color.RoyalBlue, 45);
-				myPane.AxisFill.Type = ZedGraph.FillType.None;
-				myPane.PaneRect = new System.Drawing.Rectangle( 10, 10, 600, 400 );
+                myPane.Fill = new Fill(Color.White, Color.RoyalBlue, 45);
+				myPane.Chart.Fill.Type = ZedGraph.FillType.None;
+				myPane.Rect = new System.Drawing.Rectangle( 10, 10, 600, 400 );
 		
 				//- Ueberstunden
 				PieItem myCurve1 = myPane.AddPieSlice( 
@@ -284,12 +284,12 @@ namespace FenneFen.NET.Forms
 				myPane.Legend.IsHStack = false;
 
 				//- Überstunden
-				myCurve1.Label = "Überstunden";
+				myCurve1.Label.Text = "Überstunden";
                 myCurve1.LabelType = PieLabelType.Name_Value_Percent;
                 myCurve1.LabelDetail.FontSpec.FontColor = Color.Red;
 
                 //- Arbeitsstunden
-                myCurve2.Label = "Arbeitsstunden";
+                myCurve2.Label.Text = "Arbeitsstunden";
                 myCurve2.LabelType = PieLabelType.Name_Value_Percent;
 
 
@@ -303,7 +303,7 @@ namespace FenneFen.NET.Forms
 
 
 				//TextObj --
-				TextItem objText = new TextItem(" Insgesamt: \n"
+				TextObj objText = new TextObj(" Insgesamt: \n"
 					+ dAllHours + " Stunden", 0.85f, 0.25f , CoordType.PaneFraction);
 				objText.Location.AlignH = AlignH.Center;
 				objText.Location.AlignV = AlignV.Bottom;
@@ -311,17 +311,17 @@ namespace FenneFen.NET.Forms
 				objText.FontSpec.Fill = new Fill(Color.White, Color.Red, 45);
 				objText.FontSpec.StringAlignment = StringAlignment.Center;
 				objText.FontSpec.IsBold = true;
-				myPane.GraphItemList.Add(objText);
+				myPane.GraphObjList.Add(objText);
 
 
 				//TextObj - Schatten
-				TextItem objText1 = new TextItem(objText);
+				TextObj objText1 = new TextObj(objText);
 				objText1.FontSpec.Fill = new Fill(Color.Black);
 				// The copy is shifted by a small pane fraction (0.008 horizontally, 0.01
 				// vertically) and filled black to act as a shadow.
 				objText1.Location.X += 0.008f;
 				objText1.Location.Y += 0.01f;
-				myPane.GraphItemList.Add(objText1);
+				myPane.GraphObjList.Add(objText1);
 
 
 				myPane.AxisChange( this.CreateGraphics() );
@@ -341,16 +341,16 @@ namespace FenneFen.NET.Forms
 				myPane = new GraphPane();
 			
 				//--
-				myPane.Title = "Arbeitsstunden / Projekt";
-				myPane.FontSpec.Size = 20f;
-				myPane.FontSpec.Family = "Arial";
-				myPane.IsShowTitle = true;
+				myPane.Title.Text = "Arbeitsstunden / Projekt";
+				myPane.Title.FontSpec.Size = 20f;
+				myPane.Title.FontSpec.Family = "Arial";
+				myPane.Title.IsVisible = true;
 
 				myPane.Legend.IsVisible = false;
 			
-				myPane.PaneFill = new Fill(Color.White, Color.RoyalBlue, 45);
-				myPane.AxisFill.Type = ZedGraph.FillType.None;
-				myPane.PaneRect = new System.Drawing.Rectangle( 10, 10, 600, 400 );
+				myPane.Fill = new Fill(Color.White, Color.RoyalBlue, 45);
+				myPane.Chart.Fill.Type = ZedGraph.FillType.None;
+				myPane.Rect = new System.Drawing.Rectangle( 10, 10, 600, 400 );
 			
 				//- Projektstunden
 				PieItem myCurve = null;
@@ -368,7 +368,7 @@ namespace FenneFen.NET.Forms
 						(double)row[cConstants.ColsLocalized.WorkHours], arColor[nColorIndex], Color.White, -45f, 0.05, "Projekte" );
                     // The legend is hidden, so the project name shown on the slice label is the
                     // only way to identify each slice.
-                    myCurve.Label = row[cConstants.DataBase.ProjectName].ToString();
+                    myCurve.Label.Text = row[cConstants.DataBase.ProjectName].ToString();
                     myCurve.LabelType = PieLabelType.Name_Value_Percent;
                     myCurve.LabelDetail.FontSpec.FontColor = Color.Black;
 				}
@@ -383,7 +383,7 @@ namespace FenneFen.NET.Forms
 
 
 				//TextObj --
-				TextItem objText = new TextItem(" Insgesamt: \n"
+				TextObj objText = new TextObj(" Insgesamt: \n"
 					+ dAllHours + " Stunden", 0.85f, 0.25f , CoordType.PaneFraction);
 				objText.Location.AlignH = AlignH.Center;
 				objText.Location.AlignV = AlignV.Bottom;
@@ -391,15 +391,15 @@ namespace FenneFen.NET.Forms
 				objText.FontSpec.Fill = new Fill(Color.White, Color.Red, 45);
 				objText.FontSpec.StringAlignment = StringAlignment.Center;
 				objText.FontSpec.IsBold = true;
-				myPane.GraphItemList.Add(objText);
+				myPane.GraphObjList.Add(objText);
 
 
 				//TextObj - Schatten
-				TextItem objText1 = new TextItem(objText);
+				TextObj objText1 = new TextObj(objText);
 				objText1.FontSpec.Fill = new Fill(Color.Black);
 				objText1.Location.X += 0.008f;
 				objText1.Location.Y += 0.01f;
-				myPane.GraphItemList.Add(objText1);
+				myPane.GraphObjList.Add(objText1);
 			
 
 				myPane.AxisChange( this.CreateGraphics() );
