@@ -69,14 +69,6 @@ namespace Za.Evaluator
 	/// </summary>
 	public class CalcException : Exception
 	{
-		public CalcException()
-		{
-		}
-
-		public CalcException(string message) : base(message)
-		{
-		}
-
 		public CalcException(string message, Exception inner) : base(message, inner)
 		{
 		}

@@ -338,11 +338,11 @@ namespace FenneFen.NET.HelperClasses
 				}
 
 				// With a hotel stay, the rest of the day after the latest end counts as absence.
-				// For example, an end of 18:00 adds 6 hours.
+				// For example, an end of 18:00 adds 6 hours, an end of 00:00 none.
 				if (bHotel)
 				{
 					TimeSpan ts2	= new TimeSpan(1, 0, 0, 0, 0);
-					TimeSpan ts3	= new TimeSpan(dtMaxTimeTo.Hour, dtMaxTimeTo.Minute, 0);
+					TimeSpan ts3	= dtMaxTimeTo - dtMinTimeFrom.Date;
 					ts2				= ts2.Subtract(ts3);
 					tsSum			= tsSum.Add(ts2);
 				}
