@@ -1575,8 +1575,8 @@ namespace FenneFen.NET
 			int subItemIndex =  lstOverview.GetSubItemAt(e.X, e.Y, out li);
             toolTip1.Active = true;
 			// The tooltip is only shown over the Urlaub, Ort and Hotel columns (4, 6, 8). The
-			// entry is queried again only when the row under the mouse changes, which is tracked
-			// in m_sToolTipIndex.
+			// entry is queried again only when the row under the mouse changes or the mouse comes
+			// back from another column, which is tracked in m_sToolTipIndex.
 			if (li != null && (subItemIndex == 4 || subItemIndex == 6 || subItemIndex == 8))
 			{
 				if (li.SubItems[0].Text == m_sToolTipIndex) return;
@@ -1591,7 +1591,11 @@ namespace FenneFen.NET
 				toolTip1.SetToolTip(this.lstOverview, msg);
 			}
 			else
+			{
+				// forget the row, so coming back to it shows the tooltip again
+				m_sToolTipIndex = "";
 				toolTip1.SetToolTip(this.lstOverview, null);
+			}
 		} 
 		#endregion
 
@@ -2033,7 +2037,9 @@ namespace FenneFen.NET
 				}
 				else
 				{
-					control.Dispose();
+					// Closed, not disposed: the date change below runs DoEvents, and a disposed
+					// modal dialog never returns from ShowDialog under Mono.
+					control.Close();
 					// Moves the calendar to the last copied date, which also fires DateChanged and
 					// reloads that day.
 					this.dtCalendar.SelectionStart = oEntry.Date;
