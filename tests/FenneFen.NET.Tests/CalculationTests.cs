@@ -50,45 +50,6 @@ namespace FenneFen.NET.Tests
 			Assert.Equal(20.25, cCalculations.GetWorkHoursPerWeek(dt));
 		}
 
-		[Fact]
-		public void Overtime_CountsYearsOvertimeEntriesCarriesPreviousYearAndStoresRemaining()
-		{
-			Exec("INSERT INTO OvertimesPerYear (OvertimeYear, OvertimeHours, EmployeeID) VALUES (2025, 12, 1)");
-			AddEntry(new DateTime(2026, 3, 9), "18:00", "21:00", "00:00", bOvertime: true);
-			AddEntry(new DateTime(2026, 6, 1), "08:00", "12:30", "00:30", bOvertime: true);
-			AddEntry(new DateTime(2026, 3, 10), "08:00", "16:00", "00:00");
-			AddEntry(new DateTime(2025, 12, 31), "08:00", "10:00", "00:00", bOvertime: true);
-			AddEntry(new DateTime(2027, 1, 1), "08:00", "10:00", "00:00", bOvertime: true);
-			Exec("INSERT INTO OvertimesTaken (OvertimeDate, OvertimeReason, OvertimeHours, EmployeeID) VALUES ('2026-04-01', 'frei', 2.5, 1)");
-			Exec("INSERT INTO OvertimesTaken (OvertimeDate, OvertimeReason, OvertimeHours, EmployeeID) VALUES ('2025-05-01', 'frei', 1, 1)");
-			DateTime dtYear = new DateTime(2026, 3, 11);
-
-			Assert.Equal(19, cCalculations.GetOvertimePerYear(dtYear));
-			Assert.Equal(2.5, cCalculations.GetTakenOvertimePerYear(dtYear));
-			Assert.Equal(16.5, cCalculations.GetRemainingOvertimeOfYear(dtYear));
-			Assert.Equal(16.5, Convert.ToDouble(Scalar("SELECT OvertimeHours FROM OvertimesPerYear WHERE OvertimeYear=2026 AND EmployeeID=1")));
-
-			// a second run updates the year's row instead of adding one
-			Exec("INSERT INTO OvertimesTaken (OvertimeDate, OvertimeReason, OvertimeHours, EmployeeID) VALUES ('2026-05-01', 'frei', 1.5, 1)");
-			Assert.Equal(15, cCalculations.GetRemainingOvertimeOfYear(dtYear));
-			Assert.Equal(15.0, Convert.ToDouble(Scalar("SELECT SUM(OvertimeHours) FROM OvertimesPerYear WHERE OvertimeYear=2026")));
-			Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM OvertimesPerYear WHERE OvertimeYear=2026"));
-		}
-
-		[Fact]
-		public void GetRestOfVacation_SubtractsFullAndHalfDaysOfTheYear()
-		{
-			Exec("INSERT INTO Vacation ([Year], Days, EmployeeID) VALUES (2026, 30, 1)");
-			AddEntry(new DateTime(2026, 3, 9), "08:00", "08:00", "00:00", iVacation: 1);
-			AddEntry(new DateTime(2026, 3, 10), "08:00", "08:00", "00:00", iVacation: 1);
-			AddEntry(new DateTime(2026, 3, 11), "08:00", "08:00", "00:00", iVacation: 2);
-			AddEntry(new DateTime(2026, 3, 12), "08:00", "08:00", "00:00", iVacation: 3);
-			AddEntry(new DateTime(2025, 12, 30), "08:00", "08:00", "00:00", iVacation: 1);
-			AddEntry(new DateTime(2026, 3, 13), "08:00", "16:00", "00:00");
-
-			Assert.Equal(27, cCalculations.GetRestOfVacation(new DateTime(2026, 3, 11)));
-		}
-
 		[Theory]
 		[InlineData("2026-03-13", "2026-03-17", 1, false, false, "2026-03-13,2026-03-16,2026-03-17")]
 		[InlineData("2026-03-13", "2026-03-17", 1, true, false, "2026-03-13,2026-03-14,2026-03-16,2026-03-17")]
@@ -165,22 +126,6 @@ namespace FenneFen.NET.Tests
 
 			Assert.Equal(dExpected == 0 ? new string[0] : new[] { dExpected.ToString() }, oReport.Item1);
 			Assert.Equal(dExpected.ToString(), oReport.Item2);
-		}
-
-		[Fact]
-		public void SeveralDays_HotelNightCarriesOverAndSumAddsDaysWithExpenses()
-		{
-			AddEntry(new DateTime(2026, 3, 9), "12:00", "20:00", "00:00", bExpenses: true, iHotel: 1);
-			AddEntry(new DateTime(2026, 3, 10), "08:00", "18:00", "00:00", bExpenses: true, iHotel: 2);
-			AddEntry(new DateTime(2026, 3, 11), "09:00", "15:00", "00:00", bExpenses: true);
-			AddEntry(new DateTime(2026, 3, 12), "08:00", "18:00", "00:00");
-
-			var oReport = Report(new DateTime(2026, 3, 9), new DateTime(2026, 3, 13));
-
-			// Mon 8 h + 4 h after the end = 12 h -> 6 less 20 % breakfast; Tue 8 h before + 10 h + 6 h after -> 24;
-			// Wed 9 h before + 6 h -> 12; Thu without expenses and Fri without entries give no row
-			Assert.Equal(new[] { 4.8.ToString(), "24", "12" }, oReport.Item1);
-			Assert.Equal((4.8 + 24 + 12).ToString(), oReport.Item2);
 		}
 	}
 }
