@@ -45,31 +45,22 @@ namespace FenneFen.NET.ExamplePlugin
 			IPluginHost oHost = m_oPlugin.Host;
 			DateTime dtToday = DateTime.Today;
 			m_lstEntries.Items.Clear();
-			if (oHost == null)
-				return;
 
-			try
-			{
-				m_lblVacation.Text = "Resturlaub " + dtToday.Year + ": "
-					+ oHost.GetRemainingVacation(dtToday, m_oPlugin).ToString("0.##") + " Tage";
-				m_lblOvertime.Text = "Arbeitszeitkonto " + dtToday.Year + ": "
-					+ oHost.GetOvertimeHours(dtToday, m_oPlugin).ToString("0.##") + " Stunden";
+			m_lblVacation.Text = "Resturlaub " + dtToday.Year + ": "
+				+ oHost.GetRemainingVacation(dtToday, m_oPlugin).ToString("0.##") + " Tage";
+			m_lblOvertime.Text = "Arbeitszeitkonto " + dtToday.Year + ": "
+				+ oHost.GetOvertimeHours(dtToday, m_oPlugin).ToString("0.##") + " Stunden";
 
-				// Endtag exklusiv, beide Tage 00:00 Uhr: heute bis morgen. Bei Fehlern liefert der Host null.
-				FenneFenEntryCollection colEntries = oHost.GetEntries(dtToday, dtToday.AddDays(1), m_oPlugin);
-				if (colEntries == null)
-					colEntries = new FenneFenEntryCollection();
+			// Endtag exklusiv, beide Tage 00:00 Uhr: heute bis morgen. Bei Fehlern liefert der Host null.
+			FenneFenEntryCollection colEntries = oHost.GetEntries(dtToday, dtToday.AddDays(1), m_oPlugin);
+			if (colEntries == null)
+				colEntries = new FenneFenEntryCollection();
 
-				foreach (FenneFenEntry oEntry in colEntries)
-					m_lstEntries.Items.Add(oEntry.WorkBegin + " – " + oEntry.WorkEnd + "   "
-						+ oEntry.ProjectName + "   " + oEntry.Description);
-				if (colEntries.Count == 0)
-					m_lstEntries.Items.Add("Keine Einträge für heute.");
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show("Fehler beim Lesen der Daten: " + ex.Message, this.Text);
-			}
+			foreach (FenneFenEntry oEntry in colEntries)
+				m_lstEntries.Items.Add(oEntry.WorkBegin + " – " + oEntry.WorkEnd + "   "
+					+ oEntry.ProjectName + "   " + oEntry.Description);
+			if (colEntries.Count == 0)
+				m_lstEntries.Items.Add("Keine Einträge für heute.");
 		}
 	}
 }
