@@ -1970,7 +1970,7 @@ namespace FenneFen.NET
 				// the dialog.
 				if (((Button)sender).Text == "OK")
 				{
-					control.Dispose();
+					control.Close();
 					return;
 				}
 				const string REPORT_ERROR = "Ein unbekannter Fehler ist aufgetreten!";
@@ -1987,7 +1987,7 @@ namespace FenneFen.NET
 				}
 				else
 				{
-					control.Dispose();
+					control.Close();
 					return;
 				}
 			}
@@ -2005,7 +2005,7 @@ namespace FenneFen.NET
 				Form control = (System.Windows.Forms.Form)((Button)sender).Parent;
 				if (((Button)sender).Text == "OK")
 				{
-					control.Dispose();
+					control.Close();
 					return;
 				}
 				const string REPORT_ERROR = "Ein unbekannter Fehler ist aufgetreten!";

@@ -1557,7 +1557,7 @@ namespace FenneFen.NET
 				// closes the dialog instead of trying the insert again.
 				if(((Button)sender).Text == "OK") 
 				{
-					f.Dispose();
+					f.Close();
 					return;
 				}
 
@@ -1590,7 +1590,7 @@ namespace FenneFen.NET
 				{
 					//insert if not
 					mainModule.m_oDB.InsertProject(p1, p2, "Insert Description");						
-					f.Dispose();
+					f.Close();
 				}
 			} 
 			catch (Exception exp) 
@@ -1697,7 +1697,7 @@ namespace FenneFen.NET
 				Form f = (Form)((Button)sender).Parent;
 				if(((Button)sender).Text == "OK") 
 				{
-					f.Dispose();
+					f.Close();
 					return;
 				}
 
@@ -1731,7 +1731,7 @@ namespace FenneFen.NET
 				{
 					//insert if not
 					mainModule.m_oDB.InsertWorkType(p1, "Insert Description");						
-					f.Dispose();
+					f.Close();
 				}
 			} 
 			catch (Exception exp) 
@@ -1889,7 +1889,7 @@ namespace FenneFen.NET
 				Form f = (Form)((Button)sender).Parent;
 				if(((Button)sender).Text == "OK") 
 				{
-					f.Dispose();
+					f.Close();
 					return;
 				}
 
@@ -1932,7 +1932,7 @@ namespace FenneFen.NET
 				{
 					//insert if not
 					mainModule.m_oDB.InsertHoliday(p1, s);						
-					f.Dispose();
+					f.Close();
 				}
 			} 
 			catch (Exception exp) 

@@ -244,7 +244,7 @@ namespace FenneFen.NET.Tests
 		public void Job06_MoveSetsTheNewDate()
 		{
 			int iID = AddEntry(Day, "08:00", "10:00", "00:00");
-			using (frmMain f = Open(Day))
+			using (frmMain f = Open(Day, true))
 			{
 				Select(f, 0);
 				OnNextWindow("Eintrag verschieben", delegate(Form oForm)
@@ -256,6 +256,7 @@ namespace FenneFen.NET.Tests
 
 				Assert.Equal(new DateTime(2026, 3, 20), Scalar("SELECT EntryDate FROM Entries WHERE EntryID=" + iID));
 				Assert.Empty(Get<ListView>(f, "lstOverview").Items);
+				Assert.True(f.Enabled);
 			}
 		}
 

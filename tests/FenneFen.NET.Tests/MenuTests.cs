@@ -73,7 +73,10 @@ namespace FenneFen.NET.Tests
 			Call(f, sHandler, null, EventArgs.Empty);
 		}
 
-		/// <summary>Fills the add dialog of frmOptions, presses "Hinzu" (and "OK" on a refusal); returns its last title.</summary>
+		/// <summary>
+		/// Fills the add dialog of the shown frmOptions, presses "Hinzu" (and "OK" on a refusal);
+		/// returns its last title once the dialog has given the options window back.
+		/// </summary>
 		static string AddInOptions(frmOptions f, string sHandler, string sTitle, Action<Form> fill)
 		{
 			string sLast = null;
@@ -83,9 +86,10 @@ namespace FenneFen.NET.Tests
 				Button b = d.Controls.OfType<Button>().First();
 				b.PerformClick();
 				sLast = d.Text;
-				if (!d.IsDisposed) b.PerformClick();
+				if (sLast == "Ungültige Eingabe!") b.PerformClick();
 			});
 			Call(f, sHandler, null, EventArgs.Empty);
+			Assert.True(f.Enabled);
 			return sLast;
 		}
 
@@ -287,7 +291,9 @@ namespace FenneFen.NET.Tests
 				Call(f, "frmDiagram_Load", f, EventArgs.Empty);
 				GraphPane p = Get<GraphPane>(f, "myPane");
 				IPointList oBars = ((BarItem)p.CurveList[0]).Points;
-				Assert.Equal(Enumerable.Range(0, 52).Select(i => i == 1 ? 12.0 : 0), Enumerable.Range(0, oBars.Count).Select(i => oBars[i].Y));
+				// 6 and 7 January 2026 lie in calendar week 2
+				Assert.Equal(52, oBars.Count);
+				Assert.Equal(new[] { "2:12" }, Enumerable.Range(0, oBars.Count).Where(i => oBars[i].Y != 0).Select(i => oBars[i].X + ":" + oBars[i].Y));
 				Assert.Equal(GlobalCfg.WeeklyWorkHours, p.CurveList[1].Points[0].Y);
 				Get<RadioButton>(f, "rdiProportionalOvertime").Checked = true;
 				Assert.Equal(new[] { 8.0, 4.0 }, Get<GraphPane>(f, "myPane").CurveList.Select(c => ((PieItem)c).Value));
@@ -371,7 +377,7 @@ namespace FenneFen.NET.Tests
 			string sTable = sKind + "s";
 			using (frmOptions f = new frmOptions())
 			{
-				Call(f, "frmOptions_Load", f, EventArgs.Empty);
+				f.Show();
 				Assert.Equal(sCaption + " hinzufügen", AddInOptions(f, "btnAdd" + sKind + "_Click", sCaption + " hinzufügen", d => d.Controls[1].Text = "Alpha"));
 				Assert.Equal("Ungültige Eingabe!", AddInOptions(f, "btnAdd" + sKind + "_Click", sCaption + " hinzufügen", d => d.Controls[1].Text = "ALPHA"));
 				Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM " + sTable + " WHERE upper(" + sKind + "Name)='ALPHA'"));
@@ -396,7 +402,7 @@ namespace FenneFen.NET.Tests
 		{
 			using (frmOptions f = new frmOptions())
 			{
-				Call(f, "frmOptions_Load", f, EventArgs.Empty);
+				f.Show();
 				Action<Form> fill = delegate(Form d)
 				{
 					d.Controls[1].Text = "Ostermontag";

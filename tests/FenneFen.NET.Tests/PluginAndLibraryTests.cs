@@ -251,12 +251,20 @@ namespace FenneFen.NET.Tests
 				// An existing client (by its own type) is updated; a new type is added beside it.
 				ed.createRemotingClientByType("Haupt", "FenneFen.Server, FenneFen", "tcp://host3");
 				Assert.Equal("tcp://host3", ed.getRemotingClientURLByDispName("Haupt"));
-				ed.createRemotingClientByType("Zweiter", "FenneFen.Zweiter, FenneFen", "tcp://host4");
+				const string sNew = "FenneFen.Zweiter, FenneFen";
+				ed.createRemotingClientByType("Zweiter", sNew, "tcp://host4");
+				Assert.Equal("tcp://host4", ed.getRemotingClientURLByDispName("Zweiter"));
+				Assert.Equal("tcp://host4", ed.getRemotingClientURLByType(sNew));
+				ed.setRemotingClientURLByType(sNew, "tcp://host5");
+				Assert.Equal("tcp://host5", ed.getRemotingClientURLByType(sNew));
 				ed.save();
-				Assert.Contains("displayName=\"Zweiter\" type=\"FenneFen.Zweiter, FenneFen\" url=\"tcp://host4\"", File.ReadAllText(m_sConfig));
+				using (ConfigEditor oSaved = new ConfigEditor(m_sConfig))
+					Assert.Equal("tcp://host4", oSaved.getRemotingClientURLByDispName("Zweiter"));
 
 				ed.deleteRemotingClientByType("FenneFen.Server, FenneFen");
 				Assert.Null(ed.getRemotingClientURLByDispName("Haupt"));
+				ed.deleteRemotingClientByType(sNew);
+				Assert.Null(ed.getRemotingClientURLByType(sNew));
 				ed.deleteRemotingClientByDispName("zweit");
 				Assert.Null(ed.getRemotingClientURLByDispName("Zweit"));
 			}

@@ -209,7 +209,7 @@ namespace FenneFen.NET.Forms
 			PointPairList list1 = new PointPairList();
 			for (int i = 0; i < 52; i++)
 			{
-				X = (double)i;
+				X = (double)(i + 1);
 				Y = m_arDblWorkHoursAYear[i];
 
 				list1.Add(X, Y);
@@ -241,7 +241,7 @@ namespace FenneFen.NET.Forms
 
 			//- X-Achse: Min = 0 + Max = 53 + Step = 5
 			myPane.XAxis.Scale.MaxAuto = false;
-			// Bars sit at 0 to 51, so a maximum of 53 leaves a margin after the last week.
+			// Bars sit at weeks 1 to 52, so a maximum of 53 leaves a margin after the last week.
 			myPane.XAxis.Scale.Max = 53;
 			myPane.XAxis.Scale.Min = 0;
 			myPane.XAxis.Scale.MinorStepAuto = false;

@@ -547,11 +547,15 @@ namespace cAppConfigEditor
 			if (!bFound)
             {
                 //Create the appropriate XmlElement
-                XmlElement xmlElmt = m_xmlConfFile.CreateElement("wellknown");
+                XmlElement xmlElmt = m_xmlConfFile.CreateElement("client");
                 //Set the attributes
                 xmlElmt.SetAttribute("displayName", strDisplayName);
                 xmlElmt.SetAttribute("type", strType);
                 xmlElmt.SetAttribute("url", strURL);
+                XmlElement xmlWellknown = m_xmlConfFile.CreateElement("wellknown");
+                xmlWellknown.SetAttribute("type", strType);
+                xmlWellknown.SetAttribute("url", strURL);
+                xmlElmt.AppendChild(xmlWellknown);
 
                 //Add it
                 XmlNode xmlNd = m_xmlConfFile.SelectSingleNode("configuration/system.runtime.remoting/application/client");
