@@ -90,7 +90,7 @@ namespace FenneFen.NET
 			foreach (string strFile in strFiles)
 			{
 				if (!strFile.Trim().Equals(string.Empty))
-					AddPlugin(System.IO.Path.Combine(strPath, strFile));
+					AddPlugin(System.IO.Path.Combine(strPath, strFile.Trim()));
 			}
 		}
 		/// <summary>
@@ -115,11 +115,24 @@ namespace FenneFen.NET
 		/// </summary>
 		private void AddPlugin(string FileName)
 		{
-			Assembly oAssembly = System.Reflection.Assembly.LoadFrom(FileName);
+			Assembly oAssembly;
+			Type[] arTypes;
+			// A file that is no assembly (a native dll) or whose types cannot all be loaded is
+			// skipped, so the other add-ins of the folder still load.
+			try
+			{
+				oAssembly = System.Reflection.Assembly.LoadFrom(FileName);
+				arTypes = oAssembly.GetTypes();
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine("PlugIn " + FileName + " nicht geladen: " + ex.Message);
+				return;
+			}
 
 			Type oType;
 			AvailablePlugin oPlugin;
-			foreach (Type oType_loopVariable in oAssembly.GetTypes())
+			foreach (Type oType_loopVariable in arTypes)
 			{
 				oType = oType_loopVariable;
 

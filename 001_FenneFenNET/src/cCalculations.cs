@@ -323,9 +323,8 @@ namespace FenneFen.NET
 		}
 		public static bool IsValidTime(string sTime, bool bShowMessage)
 		{
-			// The pattern is not anchored, so any string containing a valid hh:mm, such as
-			// "x12:30y", also passes.
-			Regex timeRegEx = new Regex(@"((([0-1][0-9])|([2][0-3]))[:][0-5][0-9])");
+			// The pattern is anchored, so "x12:30y" fails and only a whole hh:mm passes.
+			Regex timeRegEx = new Regex(@"^((([0-1][0-9])|([2][0-3]))[:][0-5][0-9])$");
 			bool bReturn = timeRegEx.IsMatch(sTime,0);
 			if(!bReturn && bShowMessage)
 				MessageBox.Show("Eingabe entspricht nicht dem Format (hh:mm) !", "Ungültige Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Error );

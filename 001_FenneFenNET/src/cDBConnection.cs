@@ -551,7 +551,9 @@ namespace FenneFen.NET
 					// insert vacation and year
 					strSQL						= "INSERT INTO Vacation ([Year], [Days], [EmployeeID]) ";
 					strSQL						= strSQL + "VALUES (" + dtYear.ToString ("yyyy");
-					strSQL						= strSQL + ", " + System.Convert.ToString (Math.Round(dVacDays, 2));
+					// A decimal comma (e.g. 12,5 under a German culture) is written as a dot, as in
+					// InsertEntry.
+					strSQL						= strSQL + ", " + System.Convert.ToString (Math.Round(dVacDays, 2)).Replace(",", ".");
 					strSQL						= strSQL + ", " + iEmployeeNumber +")";
 				}
 				else
@@ -908,15 +910,15 @@ namespace FenneFen.NET
 			{
 				dEntriesTable				= GetEntries (dtDay);
 
-				FenneFenEntry Entry			= new FenneFenEntry ();
+				FenneFenEntry Entry			= null;
 				foreach (DataRow row in dEntriesTable.Rows)
 				{
-					Entry.EntryID			= Convert.ToInt32 (row[cConstants.DataBase.EntryID].ToString());
-
-					// Only the row with the matching ID fills the remaining fields. The entry
-					// returned is null only when an exception occurs.
-					if (Entry.EntryID == iEntryID)
+					// Only the row with the matching ID gives the entry. The entry returned is
+					// null when no row of that day has the ID, or when an exception occurs.
+					if (Convert.ToInt32 (row[cConstants.DataBase.EntryID].ToString()) == iEntryID)
 					{
+						Entry					= new FenneFenEntry ();
+						Entry.EntryID			= iEntryID;
 						Entry.Date				= dtDay;
 						Entry.WorkBegin			= row[cConstants.DataBase.WorkBegin].ToString();
 						Entry.WorkEnd			= row[cConstants.DataBase.WorkEnd].ToString();
@@ -934,9 +936,9 @@ namespace FenneFen.NET
 						Entry.HotelID			= Convert.ToInt32 (row[cConstants.DataBase.Hotel]);
 						Entry.Description		= row[cConstants.DataBase.Description].ToString();
 						Entry.RegisterAsOvertime= Convert.ToBoolean (row[cConstants.DataBase.RegisterAsOvertime].ToString());
-						// Unlike the collection builders, an empty Hours value here throws, and
-						// the method returns null.
-						Entry.Hours				= Convert.ToDouble (row[cConstants.DataBase.Hours].ToString());
+						// As in the collection builders, an empty Hours value gives 0.
+						if (row[cConstants.DataBase.Hours].ToString()=="")	Entry.Hours = 0;
+						else Entry.Hours		= Convert.ToDouble (row[cConstants.DataBase.Hours].ToString());
 					}
 				}
 
@@ -1453,7 +1455,7 @@ namespace FenneFen.NET
 			try 
 			{
 				// set sql string
-				m_oCommand.CommandText		= "DELETE FROM Overtime WHERE OvertimeID="+iOvertimeID.ToString();
+				m_oCommand.CommandText		= "DELETE FROM OvertimesTaken WHERE OvertimeID="+iOvertimeID.ToString();
 
 				// open connection und delete entry
 				m_oConnection.Open			();

@@ -1257,8 +1257,9 @@ namespace FenneFen.NET
 					string sHalf;
 					// An odd start minute (not :00 or :30) is put in at its place in the list, so
 					// FindString on the exact stored time can still select it. Exactly :30 is
-					// already in the list and is not added twice.
-					if (i == iStartHour && iStartMinute < 30)
+					// already in the list and is not added twice, nor is :00 in the end box (in
+					// the other boxes the first "00:00" is removed below).
+					if (i == iStartHour && iStartMinute < 30 && (iStartMinute > 0 || !bWorkEndBox))
 					{
 						sHalf = (iStartHour > 9 ? "" : "0") + iStartHour.ToString() 
 							+ ":"
@@ -1358,8 +1359,8 @@ namespace FenneFen.NET
 		{
 			this.statVacation.Text = "Resturlaub: " + cCalculations.GetRestOfVacation(dtYear) + " Tage.";
 			// Sizes the panel to its text plus 5 px, since the vacation text changes in length.
-			Graphics gra = this.CreateGraphics();
-			statVacation.Width = gra.MeasureString(statVacation.Text, statBar.Font).ToSize().Width + 5;
+			using (Graphics gra = this.CreateGraphics())
+				statVacation.Width = gra.MeasureString(statVacation.Text, statBar.Font).ToSize().Width + 5;
 		}
 
 		private void ClearForm()
@@ -1421,17 +1422,17 @@ namespace FenneFen.NET
 					loi.UseItemStyleForSubItems = false;
                     // ColorCoded
 					if (Global.GlobalCfg.ColorCodeListView)
-						loi.SubItems.Add(row[cConstants.DataBase.WorkBegin].ToString(), Color.Black, Color.LemonChiffon, new Font("Microsoft Sans Serif", 8.25F));
+						loi.SubItems.Add(row[cConstants.DataBase.WorkBegin].ToString(), Color.Black, Color.LemonChiffon, lstOverview.Font);
 					else
 						loi.SubItems.Add(row[cConstants.DataBase.WorkBegin].ToString());
 
 					if (Global.GlobalCfg.ColorCodeListView)
-						loi.SubItems.Add(row[cConstants.DataBase.WorkEnd].ToString(), Color.Black, Color.LemonChiffon, new Font("Microsoft Sans Serif", 8.25F));
+						loi.SubItems.Add(row[cConstants.DataBase.WorkEnd].ToString(), Color.Black, Color.LemonChiffon, lstOverview.Font);
 					else
 						loi.SubItems.Add(row[cConstants.DataBase.WorkEnd].ToString());
 
 					if (Global.GlobalCfg.ColorCodeListView)
-						loi.SubItems.Add(row[cConstants.DataBase.Break].ToString(), Color.Black, Color.LemonChiffon, new Font("Microsoft Sans Serif", 8.25F));
+						loi.SubItems.Add(row[cConstants.DataBase.Break].ToString(), Color.Black, Color.LemonChiffon, lstOverview.Font);
 					else
 						loi.SubItems.Add(row[cConstants.DataBase.Break].ToString());
 
@@ -1445,14 +1446,14 @@ namespace FenneFen.NET
 						loi.SubItems.Add("Nein");
 
 					if (Global.GlobalCfg.ColorCodeListView)
-						loi.SubItems.Add(row[cConstants.DataBase.ProjectName].ToString(), Color.Black, Color.LemonChiffon, new Font("Microsoft Sans Serif", 8.25F));
+						loi.SubItems.Add(row[cConstants.DataBase.ProjectName].ToString(), Color.Black, Color.LemonChiffon, lstOverview.Font);
 					else
 						loi.SubItems.Add(row[cConstants.DataBase.ProjectName].ToString());
 
 					loi.SubItems.Add(row[cConstants.DataBase.FulfilmentPlace].ToString());
 
 					if (Global.GlobalCfg.ColorCodeListView)
-						loi.SubItems.Add(row[cConstants.DataBase.WorkTypeName].ToString(), Color.Black, Color.LemonChiffon, new Font("Microsoft Sans Serif", 8.25F));
+						loi.SubItems.Add(row[cConstants.DataBase.WorkTypeName].ToString(), Color.Black, Color.LemonChiffon, lstOverview.Font);
 					else
 						loi.SubItems.Add(row[cConstants.DataBase.WorkTypeName].ToString());
 					// Hotel codes match the ones set in btnSave_Click: 0 none, 1 with breakfast, 2
@@ -1472,7 +1473,7 @@ namespace FenneFen.NET
 					}
 
 					if (Global.GlobalCfg.ColorCodeListView)
-						loi.SubItems.Add(row[cConstants.DataBase.Description].ToString(), Color.Black, Color.LemonChiffon, new Font("Microsoft Sans Serif", 8.25F));
+						loi.SubItems.Add(row[cConstants.DataBase.Description].ToString(), Color.Black, Color.LemonChiffon, lstOverview.Font);
 					else
 						loi.SubItems.Add(row[cConstants.DataBase.Description].ToString());
 
@@ -1698,6 +1699,7 @@ namespace FenneFen.NET
 			catch (Exception ex)
 			{
 				Trace.WriteLine("ERROR: Fehler in btnSave_Click()! Msg: " + ex.Message);
+				MessageBox.Show("Der Eintrag wurde nicht gespeichert!\r\n" + ex.Message, "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
@@ -1869,6 +1871,7 @@ namespace FenneFen.NET
 				fNewDate.StartPosition = FormStartPosition.CenterParent;
 				fNewDate.ShowInTaskbar = false;
 				fNewDate.ShowDialog();
+				fNewDate.Dispose();
 				FillEntries(dtCalendar.SelectionStart);
 			}
 			catch (Exception ex)
@@ -1948,6 +1951,7 @@ namespace FenneFen.NET
 						fNewDate.StartPosition = FormStartPosition.CenterParent;
 						fNewDate.ShowInTaskbar = false;
 						fNewDate.ShowDialog();
+						fNewDate.Dispose();
 					}
 				}
 			}

@@ -1275,6 +1275,7 @@ namespace FenneFen.NET
 			// list.
 			frmMain m = new frmMain();
 			m.FillWorkBox(cmbDayStartHour, 0, 0, false, false);
+			m.Dispose();
 			// FindString returns -1 when the configured time is not in the list, which leaves the
 			// combo with no selection.
 			cmbDayStartHour.SelectedIndex = cmbDayStartHour.FindString(Global.GlobalCfg.DayStartHour);
@@ -1537,6 +1538,7 @@ namespace FenneFen.NET
 				frmTemp.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 				frmTemp.ShowInTaskbar = false;
 				frmTemp.ShowDialog();
+				frmTemp.Dispose();
 
 				//Fill Form
 				FillForm();
@@ -1679,6 +1681,7 @@ namespace FenneFen.NET
 				frmTemp.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 				frmTemp.ShowInTaskbar = false;
 				frmTemp.ShowDialog();
+				frmTemp.Dispose();
 
 				//Fill Form
 				FillForm();
@@ -1799,9 +1802,12 @@ namespace FenneFen.NET
 			// The factor is stored as an int, so Convert.ToInt32 rounds any fraction away.
 			Global.GlobalCfg.HourFactor = Convert.ToInt32(this.numHourFactor.Value);
 		
-			// Store the Vacation stuff here
-			Global.GlobalCfg.WorkTypeIDforVacation = (int)cmbVacWorkType.SelectedValue;
-			Global.GlobalCfg.ProjectIDforVacation = (int)cmbVacProject.SelectedValue;			
+			// Store the Vacation stuff here; a hidden or missing work type or project leaves no
+			// selection, and the configured ID is kept.
+			if (cmbVacWorkType.SelectedValue != null)
+				Global.GlobalCfg.WorkTypeIDforVacation = (int)cmbVacWorkType.SelectedValue;
+			if (cmbVacProject.SelectedValue != null)
+				Global.GlobalCfg.ProjectIDforVacation = (int)cmbVacProject.SelectedValue;			
 			// The vacation days are written to the database at once, separate from the config file
 			// written below.
 			mainModule.m_oDB.SetVacationOfYear(mainModule.m_dtActSelectedYear, 
@@ -1871,6 +1877,7 @@ namespace FenneFen.NET
 				frmTemp.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 				frmTemp.ShowInTaskbar = false;
 				frmTemp.ShowDialog();
+				frmTemp.Dispose();
 
 				//Fill Form
 				FillForm();

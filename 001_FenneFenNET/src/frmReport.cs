@@ -442,7 +442,7 @@ namespace FenneFen.NET
 				{
 					// This is a case-insensitive substring match on the saved list, so a column
 					// whose name appears inside another saved name is hidden too.
-					if (strInvCols.ToLower().IndexOf(ctlTemp.Text.ToLower()) >= 0 )
+					if (ctlTemp is CheckBox && strInvCols.ToLower().IndexOf(ctlTemp.Text.ToLower()) >= 0 )
 						((CheckBox) ctlTemp).Checked = false;
 				}
 				this.FillFilterbox();

@@ -127,5 +127,20 @@ namespace FenneFen.NET.Tests
 			Assert.Equal(dExpected == 0 ? new string[0] : new[] { dExpected.ToString() }, oReport.Item1);
 			Assert.Equal(dExpected.ToString(), oReport.Item2);
 		}
+
+		[Fact]
+		public void Range_DayWithoutRatesIsSkippedAndBreakfastOfAnyEntryCounts()
+		{
+			int iID = AddEntry(new DateTime(2026, 3, 10), "08:00", "18:00", "00:00", bExpenses: true);
+			Exec("UPDATE Entries SET Country='Schweiz' WHERE EntryID=" + iID);
+			// 4 h + 5 h + 6 h after the end with a hotel: 12, less 20 % for the breakfast of the first entry
+			AddEntry(new DateTime(2026, 3, 11), "08:00", "12:00", "00:00", bExpenses: true, iHotel: 1);
+			AddEntry(new DateTime(2026, 3, 11), "13:00", "18:00", "00:00", bExpenses: true);
+
+			var oReport = Report(new DateTime(2026, 3, 10), new DateTime(2026, 3, 11));
+
+			Assert.Equal(new[] { 9.6.ToString() }, oReport.Item1);
+			Assert.Equal(9.6.ToString(), oReport.Item2);
+		}
 	}
 }

@@ -116,6 +116,24 @@ namespace FenneFen.NET.Tests
 		}
 
 		[Fact]
+		public void Job02_TypedUnknownProjectIsReportedAndNotStored()
+		{
+			using (frmMain f = Open(Day))
+			{
+				// a typed name that is not in the list leaves no selection
+				ComboBox cmbProject = Get<ComboBox>(f, "cmbProject");
+				cmbProject.SelectedIndex = -1;
+				cmbProject.Text = "Unbekannt";
+				Get<RichTextBox>(f, "rtfDescription").Text = "Arbeit";
+				bool bShown = false;
+				OnNextWindow("Fehler beim Speichern", delegate(Form oForm) { bShown = true; oForm.Close(); });
+				Call(f, "btnSave_Click", f, EventArgs.Empty);
+				Assert.True(bShown);
+				Assert.Equal(0L, Count());
+			}
+		}
+
+		[Fact]
 		public void Job02_EntryOverMidnightIsSplitIntoTwoDays()
 		{
 			using (frmMain f = Open(Day))
@@ -138,6 +156,9 @@ namespace FenneFen.NET.Tests
 		public void Job03_EditFillsTheFormAndUpdatesTheRow()
 		{
 			int iID = AddEntry(Day, "08:00", "12:00", "00:30", sDescription: "Alt");
+			// an older entry without Hours; an ID that is not on the day gives no entry
+			Exec("UPDATE Entries SET Hours=NULL");
+			Assert.Null(mainModule.m_oDB.GetEntry(Day, iID + 1));
 			using (frmMain f = Open(Day))
 			{
 				Select(f, 0);

@@ -353,9 +353,10 @@ namespace FenneFen.NET.Tests
 		}
 
 		[Fact]
-		public void Job23_OptionsSavedToConfigAndVacationDaysAfterStoredZero()
+		public void Job23_OptionsSavedToConfigWithHiddenVacationTypeAndDaysAfterStoredZero()
 		{
 			Exec("INSERT INTO Vacation ([Year], Days, EmployeeID) VALUES (2026, 0, 1)");
+			Exec("UPDATE WorkTypes SET WorkTypeVisible=0");
 			Menu("mnuToolsOptions_Click", "Einstellungen", delegate(Form f)
 			{
 				Get<NumericUpDown>(f, "numVacation").Value = 25;
@@ -364,8 +365,22 @@ namespace FenneFen.NET.Tests
 			});
 			Assert.Equal(38.5, GlobalCfg.WeeklyWorkHours);
 			Assert.Equal(38.5.ToString(), new cAppConfigEditor.cAppConfigEditor(s_sConfig).getAppValueByKey("WeeklyWorkHours", ""));
+			Assert.Equal(1, GlobalCfg.WorkTypeIDforVacation);
 			Assert.Equal(25, cCalculations.GetRestOfVacation(D(11)));
 			Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM Vacation"));
+		}
+
+		[Fact]
+		public void Options_FractionalVacationDaysOfANewYearUnderGermanCulture()
+		{
+			System.Globalization.CultureInfo oCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.True(mainModule.m_oDB.SetVacationOfYear(D(11), 1, 12.5));
+			}
+			finally { System.Threading.Thread.CurrentThread.CurrentCulture = oCulture; }
+			Assert.Equal(12.5, Scalar("SELECT Days FROM Vacation WHERE [Year]=2026 AND EmployeeID=1"));
 		}
 
 		[Theory]

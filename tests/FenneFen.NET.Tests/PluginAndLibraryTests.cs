@@ -79,10 +79,12 @@ namespace FenneFen.NET.Tests
 		}
 
 		[Fact]
-		public void TakenOvertimeOverloadWithHoursFirstStoresTheRow()
+		public void TakenOvertimeOverloadWithHoursFirstStoresTheRowAndDeleteOvertimeRemovesIt()
 		{
 			Assert.True(mainModule.m_oDB.InsertTakenOvertime(new DateTime(2026, 3, 12), 1.5, "Behörde"));
 			Assert.Equal(1.5, Scalar("SELECT OvertimeHours FROM OvertimesTaken WHERE OvertimeDate='2026-03-12' AND OvertimeReason='Behörde' AND EmployeeID=1"));
+			Assert.True(mainModule.m_oDB.DeleteOvertime(Convert.ToInt32(Scalar("SELECT OvertimeID FROM OvertimesTaken"))));
+			Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM OvertimesTaken"));
 		}
 
 		[Fact]
@@ -115,6 +117,7 @@ namespace FenneFen.NET.Tests
 			string sDll = Path.Combine(sDir, "Beispiel.dll");
 			File.Copy(s_sExampleDll, sDll);
 			File.WriteAllText(Path.Combine(sDir, "Liesmich.txt"), "kein Plugin");
+			File.WriteAllText(Path.Combine(sDir, "Nativ.dll"), "keine Assembly");
 			PluginServices oHost = Plugins.Host;
 			try
 			{
@@ -183,6 +186,7 @@ namespace FenneFen.NET.Tests
 				"<wellknown type=\"FenneFen.IServer, FenneFen\" url=\"tcp://localhost:8080/Server.rem\" /></client>" +
 				"<client displayName=\"Zweit\" type=\"FenneFen.Zweit, FenneFen\" url=\"tcp://zweit\">" +
 				"<wellknown type=\"FenneFen.IZweit, FenneFen\" url=\"tcp://zweit/Zweit.rem\" /></client>" +
+				"<client displayName=\"Ohne\" url=\"tcp://ohne\"><wellknown type=\"FenneFen.IOhne, FenneFen\" url=\"tcp://ohne/Ohne.rem\" /></client>" +
 				"<channels><channel ref=\"tcp\" port=\"8080\" machineName=\"localhost\" /></channels>" +
 				"</application></system.runtime.remoting></configuration>");
 			return new ConfigEditor(m_sConfig);
@@ -211,6 +215,17 @@ namespace FenneFen.NET.Tests
 				Assert.Contains("not found", Assert.Throws<Exception>(() => ed.deleteAppKey("Fehlt")).Message);
 			}
 			File.SetAttributes(m_sConfig, FileAttributes.Normal);
+			// a missing file is created from the template and can be saved
+			string sNew = Path.Combine(m_sFolder, "Neu.exe.config");
+			using (ConfigEditor ed = new ConfigEditor(sNew))
+			{
+				Assert.Equal("5", ed.getAppValueByKey("Neu", "5"));
+				ed.setAppValueByKey("Neu", "6");
+				ed.save();
+			}
+			Assert.Contains("key=\"Neu\" value=\"6\"", File.ReadAllText(sNew));
+			Assert.True((File.GetAttributes(sNew) & FileAttributes.ReadOnly) != 0);
+			File.SetAttributes(sNew, FileAttributes.Normal);
 		}
 
 		[Fact]
@@ -223,11 +238,20 @@ namespace FenneFen.NET.Tests
 
 				ed.createDiagSwitchName("TraceExport", "4");
 				Assert.Equal("4", ed.getDiagSwitchValueByName("TraceExport"));
-				Assert.Throws<Exception>(() => ed.createDiagSwitchName("TraceExport", "1"));
+				ed.createDiagSwitchName("TraceExport", "1");
+				Assert.Equal("1", ed.getDiagSwitchValueByName("TraceExport"));
 
 				ed.setDiagSwitchValueByName("TraceMain", "3");
 				Assert.Equal("3", ed.getDiagSwitchValueByName("TraceMain"));
 				Assert.Throws<Exception>(() => ed.setDiagSwitchValueByName("Fehlt", "1"));
+			}
+			File.SetAttributes(m_sConfig, FileAttributes.Normal);
+			// the first switch of an empty section
+			File.WriteAllText(m_sConfig, "<configuration><system.diagnostics><switches /></system.diagnostics></configuration>");
+			using (ConfigEditor ed = new ConfigEditor(m_sConfig))
+			{
+				ed.createDiagSwitchName("TraceMain", "2");
+				Assert.Equal("2", ed.getDiagSwitchValueByName("TraceMain"));
 			}
 			File.SetAttributes(m_sConfig, FileAttributes.Normal);
 		}
@@ -288,6 +312,16 @@ namespace FenneFen.NET.Tests
 			Assert.Contains("<channel ref=\"http\" port=\"9090\" machineName=\"server\" />", sText);
 			Assert.True((File.GetAttributes(m_sConfig) & FileAttributes.ReadOnly) != 0);
 			File.SetAttributes(m_sConfig, FileAttributes.Normal);
+			// a channel without machineName
+			File.WriteAllText(m_sConfig, "<configuration><system.runtime.remoting><application><channels><channel ref=\"tcp\" port=\"8080\" />" +
+				"</channels></application></system.runtime.remoting></configuration>");
+			using (ConfigEditor ed = new ConfigEditor(m_sConfig))
+			{
+				string sRef = null, sPort = null, sMachine = null;
+				ed.setGlobalRemotingChannelData("http", "9090", "server");
+				ed.getGlobalRemotingChannelData(ref sRef, ref sPort, ref sMachine);
+				Assert.Equal(new[] { "http", "9090", null }, new[] { sRef, sPort, sMachine });
+			}
 		}
 
 		[Theory]

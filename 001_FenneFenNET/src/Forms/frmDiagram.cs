@@ -231,7 +231,7 @@ namespace FenneFen.NET.Forms
 		 
 
 			//- Rest al Randformat
-			myPane.AxisChange( this.CreateGraphics() );
+			using (Graphics gra = this.CreateGraphics()) myPane.AxisChange( gra );
 			myPane.Title.FontSpec.FontColor = Color.Blue;
 
 			myPane.XAxis.MajorGrid.IsVisible = true;
@@ -324,7 +324,7 @@ namespace FenneFen.NET.Forms
 				myPane.GraphObjList.Add(objText1);
 
 
-				myPane.AxisChange( this.CreateGraphics() );
+				using (Graphics gra = this.CreateGraphics()) myPane.AxisChange( gra );
 			
 			} 
 			catch(Exception E)
@@ -402,7 +402,7 @@ namespace FenneFen.NET.Forms
 				myPane.GraphObjList.Add(objText1);
 			
 
-				myPane.AxisChange( this.CreateGraphics() );
+				using (Graphics gra = this.CreateGraphics()) myPane.AxisChange( gra );
 			} 
 			catch(Exception E)
 			{

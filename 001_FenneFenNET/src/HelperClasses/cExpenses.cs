@@ -173,6 +173,8 @@ namespace FenneFen.NET.HelperClasses
 						int iCounter	= 0;
 						string[] arExp	= this.GenerateArExpenses(tblReturn.Rows[0]
 						[cConstants.DataBase.Country].ToString());
+						// A country without an expense table gives that day no allowance.
+						if (arExp != null)
 						do
 						{
 							// arExp[i] is a condition and arExp[i + 1] is its amount; the loop
@@ -326,8 +328,8 @@ namespace FenneFen.NET.HelperClasses
 					tsSum			= tsSum.Add(dtEnd.Subtract(dtBegin));
 
 					iHotel			= Convert.ToInt32(dRow[cConstants.DataBase.Hotel]);
-					// A hotel on any entry marks the whole day. iHotel holds the code from the
-					// last entry only.
+					// A hotel on any entry marks the whole day, and breakfast on any entry gives
+					// the day's hotel code below.
 					bHotel			= (iHotel > 0) ? true : bHotel;
 					bBreakfast		= (iHotel == (int)cConstants.HotelPayment.payHotelBreakfast) ? true : bBreakfast;
 
@@ -357,7 +359,8 @@ namespace FenneFen.NET.HelperClasses
 					tsSum			= tsSum.Add(ts3);
 				}
 
-				tsTmpReal			= new TimeSpan(dtMaxTimeTo.Hour, dtMaxTimeTo.Minute, 0);
+				// An end of 00:00 lies on the next day, so it counts as 24:00.
+				tsTmpReal			= dtMaxTimeTo - dtMinTimeFrom.Date;
 				tsTmpReal			= tsTmpReal.Subtract(new TimeSpan(dtMinTimeFrom.Hour, dtMinTimeFrom.Minute, 0));
 
 				tblReturn.Rows.Add(
@@ -367,7 +370,7 @@ namespace FenneFen.NET.HelperClasses
 					dtMaxTimeTo.ToString("HH:mm"), 
 					(dayHotel) ? "00:00" : dtMinTimeFrom.ToString("HH:mm"),
 					(bHotel) ? "00:00" : dtMaxTimeTo.ToString("HH:mm"),
-					iHotel, 
+					bBreakfast ? (int)cConstants.HotelPayment.payHotelBreakfast : bHotel ? (int)cConstants.HotelPayment.payHotel : (int)cConstants.HotelPayment.payNo, 
 					Math.Round(tsTmpReal.TotalHours, 2), 
 					Math.Round(tsSum.TotalHours, 2), 
 					sCountry);

@@ -96,6 +96,8 @@ namespace cAppConfigEditor
 		{
 			m_strPathConfigFile = strPathConfigFile;
 			m_xmlConfFile = new XmlDocument();
+			// save() needs the file info also for a web.config or a newly created template.
+			fiFileInfo = new FileInfo(m_strPathConfigFile);
 
 			// The match is case-sensitive. Only a path containing "web.config" after its first
 			// character counts as a web application. A bare "web.config" therefore takes the
@@ -104,7 +106,6 @@ namespace cAppConfigEditor
 			{
 				if (File.Exists(strPathConfigFile))
 				{
-					fiFileInfo = new FileInfo(m_strPathConfigFile);
 					// save() leaves the file ReadOnly, so the attribute is cleared when loading.
 					fiFileInfo.Attributes = FileAttributes.Normal;
                     m_xmlConfFile.Load(strPathConfigFile);
@@ -135,14 +136,6 @@ namespace cAppConfigEditor
 
         }
 
-		/// <summary>
-		/// Runs when the object is collected without Dispose. Pending changes are then written from
-		/// the finalizer.
-		/// </summary>
-		~cAppConfigEditor()
-		{
-			Dispose();
-		}
 		#endregion constructor
 
 		#region public Properties
@@ -199,7 +192,8 @@ namespace cAppConfigEditor
                     {
 						// In an app.config, a missing key is added with sDefault as its value,
 						// along with any missing appSettings or configuration parent. The file is
-						// saved at once, without save(), so the write flag is left unchanged.
+						// saved at once, without save(), so the write flag is left unchanged; the
+						// ReadOnly mark of an earlier save() is cleared first.
 						xmlnd = CreateNode(m_xmlConfFile, m_r_sAddPath);
 						if(xmlnd != null)
 						{
@@ -211,6 +205,7 @@ namespace cAppConfigEditor
 							xmlAtt.Value = sDefault;
 							xmlnd.Attributes.Append(xmlAtt);
 
+							fiFileInfo.Attributes = FileAttributes.Normal;
 							m_xmlConfFile.Save(m_strPathConfigFile);
 						}
 					}
@@ -441,13 +436,9 @@ namespace cAppConfigEditor
                 xmlElmt.SetAttribute("name", strName);
                 xmlElmt.SetAttribute("value", strValue);
 
-                //Add it
-                XmlNode xmlNd = m_xmlConfFile.SelectSingleNode("configuration/system.diagnostics/switches/add");
-                xmlNd.ParentNode.InsertAfter(xmlElmt, xmlNd);
-            }
-            else
-            {
-                throw new Exception("Name " + strName + " not found!");
+                //Add it, also as the first switch of the section
+                XmlNode xmlNd = m_xmlConfFile.SelectSingleNode("configuration/system.diagnostics/switches");
+                xmlNd.AppendChild(xmlElmt);
             }
 
 			m_bWriteOnDispose=true;
@@ -532,10 +523,11 @@ namespace cAppConfigEditor
             XmlNodeList xnListOfAdds = m_xmlConfFile.SelectNodes(@"configuration/system.runtime.remoting/application/client");
 			
 			// Here the type, displayName and url attributes are read from and written to the
-			// client element itself. Every client element must carry all three.
+			// client element itself. A client without its own type attribute is skipped; a
+			// matching one must carry all three.
 			foreach (XmlNode xmlNode in xnListOfAdds)
 			{
-                if (xmlNode.Attributes["type"].Value.ToString().ToLower() == strType.ToLower())
+                if (xmlNode.Attributes["type"] != null && xmlNode.Attributes["type"].Value.ToString().ToLower() == strType.ToLower())
     				{
 	    				bFound = true;
 					    xmlNode.Attributes["displayName"].Value = strDisplayName;
@@ -577,12 +569,13 @@ namespace cAppConfigEditor
 			if(strType=="" || strType==null)
 				throw new Exception("WellknownType must not be empty or NULL!");
 
-			// The type match ignores case and reads the attribute on the client element.
+			// The type match ignores case and reads the attribute on the client element; a
+			// client without it is skipped.
 			XmlNodeList xnListOfAdds = m_xmlConfFile.SelectNodes("configuration/system.runtime.remoting/application/client");
 			
 			foreach (XmlNode xmlNode in xnListOfAdds)
 			{
-				if (xmlNode.Attributes["type"].Value.ToString().ToLower() == strType.ToLower())
+				if (xmlNode.Attributes["type"] != null && xmlNode.Attributes["type"].Value.ToString().ToLower() == strType.ToLower())
 				{
                     xmlNode.ParentNode.RemoveChild(xmlNode);
 				}
@@ -680,15 +673,15 @@ namespace cAppConfigEditor
         /// ****************************************************************************
         public void getGlobalRemotingChannelData(ref string strProtocol, ref string strPort, ref string strMachineName)
         {
-            // Uses the first channel element only. That element and its ref, port and machineName
-            // attributes must exist, because a missing attribute is null and reading Specified
-            // then throws.
+            // Uses the first channel element only. That element and its ref and port attributes
+            // must exist, because a missing attribute is null and reading Specified then throws;
+            // a missing machineName is left out.
             XmlNode xmlNode = m_xmlConfFile.SelectSingleNode("configuration/system.runtime.remoting/application/channels/channel");
             if (xmlNode.Attributes["ref"].Specified)
                 strProtocol = xmlNode.Attributes["ref"].Value.ToString();
             if (xmlNode.Attributes["port"].Specified)
                 strPort = xmlNode.Attributes["port"].Value.ToString();
-            if (xmlNode.Attributes["machineName"].Specified)
+            if (xmlNode.Attributes["machineName"] != null)
                 strMachineName = xmlNode.Attributes["machineName"].Value.ToString();
         }
 
@@ -708,7 +701,7 @@ namespace cAppConfigEditor
             // so only an explicit save() writes these values.
             if (xmlNode.Attributes["ref"].Specified) xmlNode.Attributes["ref"].Value = strProtocol; else { }
             if (xmlNode.Attributes["port"].Specified) xmlNode.Attributes["port"].Value = strPort; else { }
-            if (xmlNode.Attributes["machineName"].Specified) xmlNode.Attributes["machineName"].Value = strMachineName; else { }
+            if (xmlNode.Attributes["machineName"] != null) xmlNode.Attributes["machineName"].Value = strMachineName; else { }
         }
 
         #endregion
@@ -718,7 +711,7 @@ namespace cAppConfigEditor
 		#region IDisposable für das aufräumen nach Destructor
         /// ****************************************************************************
         /// <summary>
-        /// Hier kann der destructor das sauber aufräumen
+        /// Hier werden beim Aufräumen die anstehenden Änderungen geschrieben
         /// </summary>
         /// ****************************************************************************
 		public void Dispose()
@@ -726,8 +719,8 @@ namespace cAppConfigEditor
 			// zu schreiben am File ist nun am Ende enthalten
 			if (m_bWriteOnDispose)
 			{
-				// GC.SuppressFinalize is not called, so the finalizer calls Dispose again. Because
-				// save() has cleared the flag by then, that second call writes nothing.
+				// There is no finalizer: pending changes are written only by save() or Dispose(),
+				// never from the finalizer thread while other instances use the shared document.
 				this.save();
 			}
 		}
